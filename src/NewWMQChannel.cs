@@ -650,7 +650,7 @@ namespace WebSphereMQ
 				AddChannelField(chlpropSSLPeerName, MQC.MQCACH_SSL_PEER_NAME, pcfRequest);
 				AddChannelField(chlpropTransactionProgramName, MQC.MQCACH_TP_NAME, pcfRequest);
 				AddChannelField((int[])(object)chlpropTransportType, MQC.MQIACH_XMIT_PROTOCOL_TYPE, pcfRequest);
-				AddChannelField(chlpropUserIdentifier, MQC.MQCACH_MCA_USER_ID, pcfRequest);
+				AddChannelField(chlpropUserIdentifier, MQC.MQCACH_USER_ID, pcfRequest);
 				AddChannelField(chlpropTransmissionQueueName, MQC.MQCACH_XMIT_Q_NAME, pcfRequest);
 
 				// MQIACF_REPLACE is only added when Replace is set. Without it the queue manager

@@ -531,8 +531,12 @@ namespace WebSphereMQ
                 {
                     queuemanager.ChannelInitiatorTraceTableSize = qmpropChannelInitiatorTraceTableSize[0];
                 }
-                // Sent with the statistics value for cluster senders. The same identifier and
-                // property are used for only this setting.
+                // The defaults for automatically defined cluster sender channels: monitoring is
+                // sent under 124 and statistics under 130, each setting its own property.
+                if (ModifyQueueManagerField((int[])(object)qmpropClusterSenderMonitoring, queuemanager, 124))
+                {
+                    queuemanager.ClusterSenderMonitoring = qmpropClusterSenderMonitoring[0];
+                }
                 if (ModifyQueueManagerField((int[])(object)qmpropClusterSenderStatistics, queuemanager, 130))
                 {
                     queuemanager.ClusterSenderStatistics = qmpropClusterSenderStatistics[0];
