@@ -36,8 +36,7 @@ namespace WebSphereMQ.Tests
 
         protected string ObjectsFile(string queueManagerName) => Path.Combine(DataPath, "qmgrs", queueManagerName, "objects.txt");
 
-        protected string[] Lines(string queueManagerName) =>
-            File.Exists(ObjectsFile(queueManagerName)) ? File.ReadAllLines(ObjectsFile(queueManagerName)) : new string[0];
+        protected string[] Lines(string queueManagerName) => File.ReadAllLines(ObjectsFile(queueManagerName));
 
         /// <summary>
         /// Runs the script; its error records, terminating or not, are kept in Errors.
