@@ -78,7 +78,8 @@ namespace WebSphereMQ
 		}
 
 		/// <summary>
-		/// When set, the ShouldProcess prompt is skipped for every channel and queue manager pair.
+		/// When set without -WhatIf, the ShouldProcess prompt is skipped for every channel and queue
+		/// manager pair.
 		/// </summary>
 		private SwitchParameter force = new SwitchParameter(false);
 		[Parameter]
@@ -305,9 +306,9 @@ namespace WebSphereMQ
 			set { chlpropMCAType = value;}
 		}
 
-		private int[] chlpropMCAUserIdentifier = new int[0];
+		private string[] chlpropMCAUserIdentifier = new string[0];
 		[Parameter(Mandatory=false, ValueFromPipelineByPropertyName=false, ValueFromPipeline=false), Alias("MCAUSER", "MCAUserId")]
-		public int[] MCAUserIdentifier
+		public string[] MCAUserIdentifier
 		{
 			get { return chlpropMCAUserIdentifier;}
 			set { chlpropMCAUserIdentifier = value;}
@@ -623,6 +624,7 @@ namespace WebSphereMQ
 				AddChannelField(chlpropMaximumMessageLength, MQC.MQIACH_MAX_MSG_LENGTH, pcfRequest);
 				AddChannelField(chlpropMCAName, MQC.MQCACH_MCA_NAME, pcfRequest);
 				AddChannelField((int[])(object)chlpropMCAType, MQC.MQIACH_MCA_TYPE, pcfRequest);
+				AddChannelField(chlpropMCAUserIdentifier, MQC.MQCACH_MCA_USER_ID, pcfRequest);
 				AddChannelField((int[])(object)chlpropMessageCompression, MQC.MQIACH_MSG_COMPRESSION, pcfRequest);
 				AddChannelField(chlpropModeName, MQC.MQCACH_MODE_NAME, pcfRequest);
 				AddChannelField(chlpropMessageExit, MQC.MQCACH_MSG_EXIT_NAME, pcfRequest);
@@ -636,6 +638,7 @@ namespace WebSphereMQ
 				AddChannelField(chlpropPassword, MQC.MQCACH_PASSWORD, pcfRequest);
 				AddChannelField((int[])(object)chlpropPutAuthority, MQC.MQIACH_PUT_AUTHORITY, pcfRequest);
 				AddChannelField(chlpropQueueManagerName, 2015, pcfRequest);
+				AddChannelField((int[])(object)quepropQueueSharingGroupDisposition, 63, pcfRequest);
 				AddChannelField(chlpropReceiveExit, MQC.MQCACH_RCV_EXIT_NAME, pcfRequest);
 				AddChannelField(chlpropReceiveUserData, MQC.MQCACH_RCV_EXIT_USER_DATA, pcfRequest);
 				AddChannelField(chlpropSecurityExit, MQC.MQCACH_SEC_EXIT_NAME, pcfRequest);
@@ -661,10 +664,9 @@ namespace WebSphereMQ
 				}
 				foreach(MQQueueManager queueManager in queueManagerList)
 				{
-					// The short-circuit means ShouldProcess is never called when Force is set, so
-					// no confirmation or WhatIf output is produced. Queue manager names are
-					// trimmed of trailing blanks for the prompt text.
-					if (force || ShouldProcess("Create " + channelName + " on " + queueManager.Name.Trim(), "Creating " + channelName + " on " + queueManager.Name.Trim(), "Confirm creation of WebSphere MQ object"))
+					// Force skips ShouldProcess, and so its confirmation, unless WhatIf is given.
+					// Queue manager names are trimmed of trailing blanks for the prompt text.
+					if ((force && !MyInvocation.BoundParameters.ContainsKey("WhatIf")) || ShouldProcess("Create " + channelName + " on " + queueManager.Name.Trim(), "Creating " + channelName + " on " + queueManager.Name.Trim(), "Confirm creation of WebSphere MQ object"))
 					{
 						// A new agent is created per queue manager so that each send uses that
 						// manager's own connection.
@@ -732,6 +734,8 @@ namespace WebSphereMQ
 				// round up to the nearest 4-byte boundary
 				strlength = (strlength / 4 + 1) * 4;
 				WriteDebug("strlength = " + strlength);
+				// The copy is padded, so the array is the same for the next channel name.
+				channelproperty = (string[])channelproperty.Clone();
 				for (int i = 0; i < channelproperty.Length; i++)
 				{
 					// ensure that the strings are all of EQUAL length by PADDING them out

@@ -61,8 +61,8 @@ namespace WebSphereMQ
             private MQListener listenerTemplate;
             
             /// <summary>
-            /// Force skips the ShouldProcess prompt entirely, so neither -WhatIf nor -Confirm has
-            /// any effect when it is set.
+            /// Force skips the ShouldProcess prompt unless -WhatIf is given, so -Confirm has no
+            /// effect when it is set.
             /// </summary>
             private SwitchParameter force = new SwitchParameter(false);
             [Parameter]
@@ -267,9 +267,9 @@ namespace WebSphereMQ
 
                 foreach (MQQueueManager qmgr in qmgrList)
                 {
-                    // The confirmation prompt is asked per listener and per queue manager.
-                    // Declining one pair skips only that pair.
-                    if ((bool)Force || ShouldProcess("Create " + listenerName + " on " + qmgr.Name.Trim(), "Creating " + listenerName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
+                    // The confirmation prompt is asked per listener and per queue manager, unless
+                    // Force is set without WhatIf. Declining one pair skips only that pair.
+                    if (((bool)Force && !MyInvocation.BoundParameters.ContainsKey("WhatIf")) || ShouldProcess("Create " + listenerName + " on " + qmgr.Name.Trim(), "Creating " + listenerName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
                     {
                         IBM.WMQ.PCF.PCFMessageAgent agent;
                         agent = new IBM.WMQ.PCF.PCFMessageAgent();
@@ -325,10 +325,10 @@ namespace WebSphereMQ
                     if (str.Length > strlength) strlength = str.Length;
                 // Pads every entry to one common length that is a multiple of 4 and always longer
                 // than the longest entry, for example longest 5 gives 8, and longest 8 gives 12.
-                // The entries are padded in place, so the padded strings replace the array
-                // elements.
+                // A copy is padded, so the array is the same for the next listener name.
                 strlength = (strlength/4 + 1) * 4; // round up to nearest 4 char length
                 WriteDebug("strlength = " + strlength);
+                listenerproperty = (string[])listenerproperty.Clone();
                 for (int ctrls=0; ctrls < listenerproperty.Length; ctrls++)
                 {
                     listenerproperty[ctrls] = listenerproperty[ctrls].PadRight(strlength);

@@ -59,7 +59,7 @@ namespace WebSphereMQ
             private MQService serviceTemplate;
 
             /// <summary>
-            /// When set, Force bypasses ShouldProcess, which also suppresses -WhatIf.
+            /// When set, Force bypasses ShouldProcess unless -WhatIf is given.
             /// </summary>
             private SwitchParameter force = new SwitchParameter(false);
             [Parameter]
@@ -216,8 +216,8 @@ namespace WebSphereMQ
                 foreach (MQQueueManager qmgr in qmgrList)
                 {
                     // The confirmation prompt is asked per service and per queue manager, unless
-                    // Force is set.
-                    if ((bool)Force || ShouldProcess("Create " + serviceName + " on " + qmgr.Name.Trim(), "Creating " + serviceName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
+                    // Force is set without WhatIf.
+                    if (((bool)Force && !MyInvocation.BoundParameters.ContainsKey("WhatIf")) || ShouldProcess("Create " + serviceName + " on " + qmgr.Name.Trim(), "Creating " + serviceName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
                     {
                         IBM.WMQ.PCF.PCFMessageAgent agent;
                         agent = new IBM.WMQ.PCF.PCFMessageAgent();
@@ -270,9 +270,10 @@ namespace WebSphereMQ
                     if (str.Length > strlength) strlength = str.Length;
                 // Gives every entry the same length, a multiple of 4 that is strictly greater than
                 // the longest entry. For example, entries of length 3 and 7 become 8 characters
-                // each. The padding overwrites the array elements.
+                // each. A copy is padded, so the array is the same for the next service name.
                 strlength = (strlength/4 + 1) * 4; // round up to nearest 4 char length
                 WriteDebug("strlength = " + strlength);
+                serviceproperty = (string[])serviceproperty.Clone();
                 for (int ctrls=0; ctrls < serviceproperty.Length; ctrls++)
                 {
                     serviceproperty[ctrls] = serviceproperty[ctrls].PadRight(strlength);

@@ -8,7 +8,7 @@ namespace WebSphereMQ
     /// <summary>
     /// Cmdlet that sends one administrative change request for each supplied setting to every queue
     /// manager given. SupportsShouldProcess enables -WhatIf and -Confirm, which
-    /// ModifyQueueManagerField honours unless -Force is given.
+    /// ModifyQueueManagerField honours; -Force skips the confirmation, not -WhatIf.
     /// </summary>
     [Cmdlet("Set", "WMQQueueManager", SupportsShouldProcess = true)]
     public class SetWMQQueueManager : PSCmdlet
@@ -124,8 +124,7 @@ namespace WebSphereMQ
         public SwitchParameter PassThru { get { return passThru; } set { passThru = value; } }
 
         /// <summary>
-        /// Skips the ShouldProcess call entirely, so no confirmation is asked and -WhatIf has no
-        /// effect on the requests sent.
+        /// Skips the ShouldProcess call unless -WhatIf is given, so no confirmation is asked.
         /// </summary>
         [Parameter()]
         public SwitchParameter Force { get { return force; } set { force = value; } }
@@ -821,27 +820,28 @@ namespace WebSphereMQ
         /// Overload for string-valued settings. It builds a one-parameter request and sends it to
         /// the queue manager given as hostqmgr.
         /// </summary>
-        private void SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
 
         /// <summary>
         /// Overload for int-valued settings, including enum settings that were viewed as int[] by
         /// the caller.
         /// </summary>
-        private void SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
 
         /// <summary>
         /// Sends one request on its own agent connection and disconnects afterwards. A call that
-        /// changes N settings opens N separate connections to the same queue manager.
+        /// changes N settings opens N separate connections to the same queue manager. Returns
+        /// false when the queue manager rejected the request.
         /// </summary>
-        private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             // A new agent is created for every request, so nothing is shared between settings or
             // between queue managers.
@@ -857,6 +857,7 @@ namespace WebSphereMQ
                 // An empty response array would throw IndexOutOfRangeException here, and that
                 // exception is not caught by the handler below.
                 pcfResponse[0].GetParameters();
+                return true;
             }
             catch (PCFException pcfe)
             {                
@@ -865,6 +866,7 @@ namespace WebSphereMQ
                 // exception propagates out of the cmdlet.
                 ErrorRecord er = new ErrorRecord(new RuntimeException("Failed (" + pcfe.CompCode + ") due to reason code: " + pcfe.ReasonCode, pcfe), "Error accessing queue managers", ErrorCategory.NotSpecified, null);
                 WriteError(er);
+                return false;
             }
             finally
             {
@@ -898,10 +900,9 @@ namespace WebSphereMQ
         }
 
         /// <summary>
-        /// Returns true exactly when a request for element [0] was sent. Sent means the call
-        /// returned, even if a PCFException was reported inside it. It returns false for an empty
-        /// array or a declined confirmation, and the caller uses the result to decide whether to
-        /// update the local object.
+        /// Returns true exactly when a request for element [0] was sent and accepted. It returns
+        /// false for an empty array, a declined confirmation or a rejected request, and the caller
+        /// uses the result to decide whether to update the local object.
         /// </summary>
         private bool ModifyQueueManagerField(int[] queuemanagerproperty, MQQueueManager queuemanagerobject, int fieldid)
         {
@@ -909,24 +910,22 @@ namespace WebSphereMQ
             if (queuemanagerproperty.Length > 0)
             {
                 WriteDebug("have at least one property to modify");
-                // Without -Force the change goes through ShouldProcess. That call prompts under
-                // -Confirm and returns false under -WhatIf after printing the message.
-                if (!Force)
+                // Without -Force, or under -WhatIf, the change goes through ShouldProcess. That call
+                // prompts under -Confirm and returns false under -WhatIf after printing the message.
+                if (!Force || MyInvocation.BoundParameters.ContainsKey("WhatIf"))
                 {                    
                     // The first two strings are the verbose description and the confirmation
                     // query, and the third is the prompt caption. The property description is
                     // looked up from the same identifier that is sent.
                     if (ShouldProcess("Modify " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Modifying " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
                     }
                 }
                 else
                 {
-                    // With -Force the request is sent without asking, even under -WhatIf.
-                    SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name,  queuemanagerobject);
-                    return true;
+                    // With -Force the request is sent without asking.
+                    return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name,  queuemanagerobject);
                 }
             }
             else
@@ -947,18 +946,16 @@ namespace WebSphereMQ
             if (queuemanagerproperty.Length > 0)
             {
                 WriteDebug("have at least one property to modify");
-                if (!Force)
+                if (!Force || MyInvocation.BoundParameters.ContainsKey("WhatIf"))
                 {
                     if (ShouldProcess("Modify " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Modifying " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
-                    return true;
+                    return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
                 }
             }
             else

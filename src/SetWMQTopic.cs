@@ -110,14 +110,18 @@ namespace WebSphereMQ
         public int[] DefPriority
         {
             get { return topicpropTopicDefaultPriority; }
-            // The check reads only value[0]; a value outside -2 and 0..9 is silently dropped,
-            // leaving the field empty so no priority change is sent. An empty array would throw on
-            // the index.
+            // The check reads only value[0]; a value outside -2 and 0..9 fails the binding with an
+            // error, leaving the field empty so no priority change is sent. An empty array would
+            // throw on the index.
             set { 
                 // -2 takes the priority from the parent topic
                 if (value[0] == -2 || value[0] >= 0 && value[0] <= 9)
                 {
                     topicpropTopicDefaultPriority = value;
+                }
+                else
+                {
+                    throw new ArgumentOutOfRangeException("DefPriority", value[0], "The default priority must be -2 or 0 to 9.");
                 }
             }
         }
@@ -208,9 +212,8 @@ namespace WebSphereMQ
                 // overload of ModifyTopicField serve every enum-typed property.
                 if (ModifyTopicField((int[])(object)topicpropTopicDefaultPersistence, topicObject, CMQC.MQIA_TOPIC_DEF_PERSISTENCE))
                 {
-                    // The local MQTopic is updated only when a request was sent, not when the user
-                    // declined. It is still updated when the queue manager rejected the change,
-                    // because SendPCFRequest reports that failure without throwing.
+                    // The local MQTopic is updated only when a request was sent and accepted, not
+                    // when the user declined or the queue manager rejected the change.
                     topicObject.DefPersistence = topicpropTopicDefaultPersistence[0];
                 }                
                 if (ModifyTopicField(topicpropTopicDefaultPriority, topicObject, CMQC.MQIA_DEF_PRIORITY))
@@ -288,19 +291,19 @@ namespace WebSphereMQ
          /// The two overloads differ only in value type, so the integer or string form of the PCF
          /// parameter is chosen by the argument's static type.
          /// </summary>
-         private void SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
+         private bool SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
 
-        private void SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
 
-        private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             // A new agent is connected and disconnected for every single field change; for
             // example, three changed properties on two topics open six connections.
@@ -314,6 +317,7 @@ namespace WebSphereMQ
                 // Reading the first response only confirms one came back; its parameters are not
                 // inspected.
                 PCFParameter[] responseParameters = pcfResponses[0].GetParameters(); // get response ok... 
+                return true;
             }
             catch (PCFException mqex)
             {
@@ -323,6 +327,7 @@ namespace WebSphereMQ
                     "Error accessing topics",
                     ErrorCategory.NotSpecified, null);
                 WriteError(er);
+                return false;
             }
             finally 
             {
@@ -351,8 +356,9 @@ namespace WebSphereMQ
         }
 
         /// <summary>
-        /// Returns true when a change request was sent, either confirmed by the user or forced;
-        /// returns false when the parameter was not given or the user declined. The property array
+        /// Returns true when a change request was sent, either confirmed by the user or forced, and
+        /// accepted; returns false when the parameter was not given, the user declined or the
+        /// queue manager rejected it. The property array
         /// must not be null, since Length is read without a check.
         /// </summary>
         private bool ModifyTopicField(int[] topicproperty, MQTopic topicobject, int fieldid)
@@ -360,7 +366,7 @@ namespace WebSphereMQ
             if (topicproperty.Length > 0)
             {
                 // confirm this change...                   
-                if (!force)
+                if (!force || MyInvocation.BoundParameters.ContainsKey("WhatIf"))
                 {
                     // The first text is shown for -WhatIf, the second with the caption as the
                     // confirmation prompt. The value is shown as its integer, even for enum-typed
@@ -375,16 +381,14 @@ namespace WebSphereMQ
                                         " to " + topicproperty[0],
                         "Confirm change to WebSphere MQ object"))                        
                     {
-                        SendPCFModifyCommand(fieldid, topicproperty[0],
+                        return SendPCFModifyCommand(fieldid, topicproperty[0],
                             topicobject.TopicName, topicobject.QueueManager);
-                        return true;
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, topicproperty[0],
+                    return SendPCFModifyCommand(fieldid, topicproperty[0],
                         topicobject.TopicName, topicobject.QueueManager);
-                    return true;
                 }
             }
             return false;
@@ -395,7 +399,7 @@ namespace WebSphereMQ
             if (topicproperty.Length > 0)
             {
                 // confirm this change...                   
-                if (!force)
+                if (!force || MyInvocation.BoundParameters.ContainsKey("WhatIf"))
                 {
                     if (ShouldProcess("Modify " + MQTopic.GetPropertyDescription(fieldid) + 
                         	            " of " + topicobject.TopicName + 
@@ -407,16 +411,14 @@ namespace WebSphereMQ
                                         " to " + topicproperty[0],
                         "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, topicproperty[0],
+                        return SendPCFModifyCommand(fieldid, topicproperty[0],
                         	topicobject.TopicName, topicobject.QueueManager);
-                        return true;
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, topicproperty[0],
+                    return SendPCFModifyCommand(fieldid, topicproperty[0],
                     	topicobject.TopicName, topicobject.QueueManager);
-                    return true;
                 }
             }
             return false;

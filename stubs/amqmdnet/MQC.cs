@@ -46,6 +46,7 @@ namespace IBM.WMQ
         public const int MQCACH_USER_ID = 3517;
         public const int MQCACH_PASSWORD = 3518;
         public const int MQCACH_LOCAL_ADDRESS = 3520;
+        public const int MQCACH_MCA_USER_ID = 3527;
         public const int MQCACH_MR_EXIT_NAME = 3534;
         public const int MQCACH_MR_EXIT_USER_DATA = 3535;
         public const int MQCACH_SSL_CIPHER_SPEC = 3544;

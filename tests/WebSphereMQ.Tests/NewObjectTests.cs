@@ -11,9 +11,10 @@ namespace WebSphereMQ.Tests
         [Fact]
         public void NewWMQChannelDefinesTheChannelWithTheGivenAttributes()
         {
-            Run("New-WMQChannel TO.QM2 -ChannelType Sender -ConnectionName 'localhost(1415)' -TransmissionQueueName QM2 -QmgrName QM1 -Force");
+            Run("New-WMQChannel TO.QM2 -ChannelType Sender -ConnectionName 'localhost(1415)' -TransmissionQueueName QM2 -MCAUserIdentifier mca -UserIdentifier usr -QmgrName QM1 -Force");
 
-            Assert.Equal(new[] { "CHANNEL TO.QM2 3501=TO.QM2", "CHANNEL TO.QM2 1511=1", "CHANNEL TO.QM2 3506=localhost(1415)", "CHANNEL TO.QM2 3505=QM2" },
+            Assert.Equal(new[] { "CHANNEL TO.QM2 3501=TO.QM2", "CHANNEL TO.QM2 1511=1", "CHANNEL TO.QM2 3506=localhost(1415)", "CHANNEL TO.QM2 3527=mca",
+                "CHANNEL TO.QM2 3517=usr", "CHANNEL TO.QM2 3505=QM2" },
                 Definition("QM1", "CHANNEL", "TO.QM2"));
             Assert.Empty(Errors);
         }
