@@ -607,7 +607,7 @@ namespace WebSphereMQ
 				// integer overload receives the raw enum values without a copy.
 				AddChannelField((int[])(object)chlpropChannelMonitoring, 122, pcfRequest);
 				AddChannelField((int[])(object)chlpropChannelStatistics, 129, pcfRequest);
-				AddChannelField(chlpropClusterName, 2029, pcfRequest);
+				AddChannelField(chlpropClusterName, CMQC.MQCA_CLUSTER_NAME, pcfRequest);
 				AddChannelField(chlpropClusterNamelist, 2030, pcfRequest);
 				AddChannelField(chlpropClusterWorkloadPriority, 1578, pcfRequest);
 				AddChannelField(chlpropClusterWorkloadRank, 1577, pcfRequest);
@@ -637,7 +637,7 @@ namespace WebSphereMQ
 				AddChannelField((int[])(object)chlpropNonPersistentMessageSpeed, MQC.MQIACH_NPM_SPEED, pcfRequest);
 				AddChannelField(chlpropPassword, MQC.MQCACH_PASSWORD, pcfRequest);
 				AddChannelField((int[])(object)chlpropPutAuthority, MQC.MQIACH_PUT_AUTHORITY, pcfRequest);
-				AddChannelField(chlpropQueueManagerName, 2015, pcfRequest);
+				AddChannelField(chlpropQueueManagerName, CMQC.MQCA_Q_MGR_NAME, pcfRequest);
 				AddChannelField((int[])(object)quepropQueueSharingGroupDisposition, 63, pcfRequest);
 				AddChannelField(chlpropReceiveExit, MQC.MQCACH_RCV_EXIT_NAME, pcfRequest);
 				AddChannelField(chlpropReceiveUserData, MQC.MQCACH_RCV_EXIT_USER_DATA, pcfRequest);

@@ -238,31 +238,31 @@ namespace WebSphereMQ
             // manager receives identical fields. An empty name list sends nothing.
             foreach (string listenerName in listenerNames)
             {
-                IBM.WMQ.PCF.PCFMessage pcfRequest = new IBM.WMQ.PCF.PCFMessage(95);
-                pcfRequest.AddParameter(3554, listenerName);
-                pcfRequest.AddParameter(1501, (int)lstrpropTransportType);
+                IBM.WMQ.PCF.PCFMessage pcfRequest = new IBM.WMQ.PCF.PCFMessage(IBM.WMQ.PCF.CMQCFC.MQCMD_CREATE_LISTENER);
+                pcfRequest.AddParameter(IBM.WMQ.PCF.CMQCFC.MQCACH_LISTENER_NAME, listenerName);
+                pcfRequest.AddParameter(MQC.MQIACH_XMIT_PROTOCOL_TYPE, (int)lstrpropTransportType);
 
-                AddListenerField(lstrpropAdapter,     1519, pcfRequest);
+                AddListenerField(lstrpropAdapter,     IBM.WMQ.PCF.CMQCFC.MQIACH_ADAPTER, pcfRequest);
                 AddListenerField(lstrpropBacklog,     1602, pcfRequest);
-                AddListenerField(lstrpropCommands,    1520, pcfRequest);
+                AddListenerField(lstrpropCommands,    IBM.WMQ.PCF.CMQCFC.MQIACH_COMMAND_COUNT, pcfRequest);
                 AddListenerField(lstrpropIPAddress,   3552, pcfRequest);
                 AddListenerField(lstrpropDescription, 3555, pcfRequest);
-                AddListenerField(lstrpropLocalName,   3521, pcfRequest);
-                AddListenerField(lstrpropNetbiosNames, 1513, pcfRequest);
+                AddListenerField(lstrpropLocalName,   IBM.WMQ.PCF.CMQCFC.MQCACH_LOCAL_NAME, pcfRequest);
+                AddListenerField(lstrpropNetbiosNames, IBM.WMQ.PCF.CMQCFC.MQIACH_NAME_COUNT, pcfRequest);
                 AddListenerField(lstrpropPort,        1522, pcfRequest);
-                AddListenerField(lstrpropSessions,    1518, pcfRequest);
+                AddListenerField(lstrpropSessions,    IBM.WMQ.PCF.CMQCFC.MQIACH_SESSION_COUNT, pcfRequest);
                 AddListenerField(lstrpropSocket,      1521, pcfRequest);
                 // The enum array is reinterpreted as int[] through object. This works because the
                 // runtime allows an array of an int-backed enum to be treated as int[], and it
                 // makes the int overload apply.
                 AddListenerField((int[])(object)lstrpropStartMode, 1601, pcfRequest);
-                AddListenerField(lstrpropTPName,      3504, pcfRequest);
+                AddListenerField(lstrpropTPName,      MQC.MQCACH_TP_NAME, pcfRequest);
 
                 // Replace is added after all the property fields. Its value is not read from the
                 // model, because setreplace is never empty.
                 if (((bool)replace))
                 {
-                    AddListenerField(setreplace,      1006,  pcfRequest);
+                    AddListenerField(setreplace,      MQC.MQIACF_REPLACE,  pcfRequest);
                 }
 
                 foreach (MQQueueManager qmgr in qmgrList)

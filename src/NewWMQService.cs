@@ -193,8 +193,8 @@ namespace WebSphereMQ
             // One request is built per service name and reused unchanged for every queue manager.
             foreach (string serviceName in serviceNames)
             {
-                IBM.WMQ.PCF.PCFMessage pcfRequest = new IBM.WMQ.PCF.PCFMessage(151);
-                pcfRequest.AddParameter(2077, serviceName);
+                IBM.WMQ.PCF.PCFMessage pcfRequest = new IBM.WMQ.PCF.PCFMessage(IBM.WMQ.PCF.CMQCFC.MQCMD_CREATE_SERVICE);
+                pcfRequest.AddParameter(IBM.WMQ.PCF.CMQC.MQCA_SERVICE_NAME, serviceName);
 
                 AddServiceField(servpropDescription, 2078,       pcfRequest);
                 AddServiceField((int[])(object)servpropServiceType, 121, pcfRequest);
@@ -209,7 +209,7 @@ namespace WebSphereMQ
                 // Added last and never taken from the model.
                 if (((bool)replace))
                 {
-                    AddServiceField(setreplace,      1006,  pcfRequest);
+                    AddServiceField(setreplace,      MQC.MQIACF_REPLACE,  pcfRequest);
                 }
 
                 WriteDebug("number of qmgrs: " + qmgrList.Count);

@@ -883,7 +883,7 @@ namespace WebSphereMQ
         {
             // The constructor argument is a fixed command code shared by every request this cmdlet
             // builds.
-            PCFMessage request = new PCFMessage(1);
+            PCFMessage request = new PCFMessage(CMQCFC.MQCMD_CHANGE_Q_MGR);
             request.AddParameter(id,newval);
             return request;
         }
@@ -894,7 +894,7 @@ namespace WebSphereMQ
         /// </summary>
         private PCFMessage BuildPCFRequest(int id, string newval, string objname)
         {
-            PCFMessage request = new PCFMessage(1);
+            PCFMessage request = new PCFMessage(CMQCFC.MQCMD_CHANGE_Q_MGR);
             request.AddParameter(id,newval);
             return request;
         }
