@@ -678,7 +678,7 @@ namespace WebSphereMQ
 							// command is reported through PCFException, which the catch below
 							// handles.
 							PCFMessage[] pcfResponse = pcfAgent.Send(pcfRequest, true);
-							PCFParameter[] responseParams = pcfResponse[0].GetParameters();
+							pcfResponse[0].GetParameters();
 						}
 						catch(PCFException e)
 						{

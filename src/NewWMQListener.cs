@@ -226,7 +226,7 @@ namespace WebSphereMQ
             {
                 if (listenerTemplate != null)
                 {
-                    lstrpropTransportType = ((MQListener)listenerTemplate).TransportType;
+                    lstrpropTransportType = listenerTemplate.TransportType;
                 }
                 else
                 {
@@ -260,7 +260,7 @@ namespace WebSphereMQ
 
                 // Replace is added after all the property fields. Its value is not read from the
                 // model, because setreplace is never empty.
-                if (((bool)replace))
+                if (replace)
                 {
                     AddListenerField(setreplace,      MQC.MQIACF_REPLACE,  pcfRequest);
                 }
@@ -269,7 +269,7 @@ namespace WebSphereMQ
                 {
                     // The confirmation prompt is asked per listener and per queue manager, unless
                     // Force is set without WhatIf. Declining one pair skips only that pair.
-                    if (((bool)Force && !MyInvocation.BoundParameters.ContainsKey("WhatIf")) || ShouldProcess("Create " + listenerName + " on " + qmgr.Name.Trim(), "Creating " + listenerName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
+                    if ((Force && !MyInvocation.BoundParameters.ContainsKey("WhatIf")) || ShouldProcess("Create " + listenerName + " on " + qmgr.Name.Trim(), "Creating " + listenerName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
                     {
                         IBM.WMQ.PCF.PCFMessageAgent agent;
                         agent = new IBM.WMQ.PCF.PCFMessageAgent();

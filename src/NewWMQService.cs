@@ -207,7 +207,7 @@ namespace WebSphereMQ
                 AddServiceField(servpropStopCommand, 2081,    pcfRequest);
 
                 // Added last and never taken from the model.
-                if (((bool)replace))
+                if (replace)
                 {
                     AddServiceField(setreplace,      MQC.MQIACF_REPLACE,  pcfRequest);
                 }
@@ -217,7 +217,7 @@ namespace WebSphereMQ
                 {
                     // The confirmation prompt is asked per service and per queue manager, unless
                     // Force is set without WhatIf.
-                    if (((bool)Force && !MyInvocation.BoundParameters.ContainsKey("WhatIf")) || ShouldProcess("Create " + serviceName + " on " + qmgr.Name.Trim(), "Creating " + serviceName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
+                    if ((Force && !MyInvocation.BoundParameters.ContainsKey("WhatIf")) || ShouldProcess("Create " + serviceName + " on " + qmgr.Name.Trim(), "Creating " + serviceName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
                     {
                         IBM.WMQ.PCF.PCFMessageAgent agent;
                         agent = new IBM.WMQ.PCF.PCFMessageAgent();

@@ -316,7 +316,7 @@ namespace WebSphereMQ
                 PCFMessage[] pcfResponses = pcfAgent.Send(pcfRequest, true);
                 // Reading the first response only confirms one came back; its parameters are not
                 // inspected.
-                PCFParameter[] responseParameters = pcfResponses[0].GetParameters(); // get response ok... 
+                pcfResponses[0].GetParameters(); // get response ok... 
                 return true;
             }
             catch (PCFException mqex)
