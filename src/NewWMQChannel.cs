@@ -418,12 +418,12 @@ namespace WebSphereMQ
 			set { chlpropQueueManagerName = value;}
 		}
 
-		private MQC.QueueSharingGroupDispositionTypes[] quepropQueueSharingGroupDisposition = new MQC.QueueSharingGroupDispositionTypes[0];
+		private MQC.QueueSharingGroupDispositionTypes[] chlpropQueueSharingGroupDisposition = new MQC.QueueSharingGroupDispositionTypes[0];
 		[Parameter(Mandatory=false, ValueFromPipelineByPropertyName=false, ValueFromPipeline=false), Alias("QSGDisposition")]
 		public MQC.QueueSharingGroupDispositionTypes[] QueueSharingGroupDisposition
 		{
-			get { return quepropQueueSharingGroupDisposition;}
-			set { quepropQueueSharingGroupDisposition = value;}
+			get { return chlpropQueueSharingGroupDisposition;}
+			set { chlpropQueueSharingGroupDisposition = value;}
 		}
 
 		private string[] chlpropReceiveExit = new string[0];
@@ -638,7 +638,7 @@ namespace WebSphereMQ
 				AddChannelField(chlpropPassword, MQC.MQCACH_PASSWORD, pcfRequest);
 				AddChannelField((int[])(object)chlpropPutAuthority, MQC.MQIACH_PUT_AUTHORITY, pcfRequest);
 				AddChannelField(chlpropQueueManagerName, CMQC.MQCA_Q_MGR_NAME, pcfRequest);
-				AddChannelField((int[])(object)quepropQueueSharingGroupDisposition, 63, pcfRequest);
+				AddChannelField((int[])(object)chlpropQueueSharingGroupDisposition, 63, pcfRequest);
 				AddChannelField(chlpropReceiveExit, MQC.MQCACH_RCV_EXIT_NAME, pcfRequest);
 				AddChannelField(chlpropReceiveUserData, MQC.MQCACH_RCV_EXIT_USER_DATA, pcfRequest);
 				AddChannelField(chlpropSecurityExit, MQC.MQCACH_SEC_EXIT_NAME, pcfRequest);
